@@ -6,9 +6,6 @@ using TORMENIX.Com.Alpha.Core.View;
 using TORMENIX.Com.Alpha.Core.View.Component;
 using TORMENIX.Com.Alpha.Core;
 using TORMENIX.Com.Alpha.Core.DB;
-using TORMENIX.Com.Alpha.Core.Exceptions;
-using TORMENIX.Com.Alpha.Util;
-using TORMENIX.Com.Alpha.Util.WebClient;
 
 
 

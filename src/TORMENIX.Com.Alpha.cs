@@ -1,0 +1,42 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Web.Script.Serialization;
+using Jayrock.JsonRpc.Web;
+namespace TORMENIX.Com.Alpha.Core {
+    abstract class TotemRpcServiceBase : JsonRpcHandler { }
+    // Marks an RPC method; the name is the method's own.
+    class TotemRpcMethodAttribute : Attribute { public TotemRpcMethodAttribute(string name) { } }
+}
+namespace TORMENIX.Com.Alpha.Core.View {
+    class DataView : ArrayList { public void AddComponent(object component) { Add(component); } }
+}
+namespace TORMENIX.Com.Alpha.Core.View.Component {
+    class Text { public string Name, Value; public Text(string name, string value) { Name = name; Value = value; } }
+}
+namespace TORMENIX.Com.Alpha.Core.DB {
+    // Keeps the entities of each class in <Class>.json in the working directory.
+    class EntityControl {
+        static JavaScriptSerializer json = new JavaScriptSerializer();
+        string ns;
+        public static EntityControl CreateEntityControl(string ns) { return new EntityControl { ns = ns }; }
+        // hql is "from <Class>", the one form sent.
+        public IList GetEntities(string hql) { return Load(Type.GetType(ns + "." + hql.Substring(5))); }
+        public void AddEntity(object entity) { var list = Load(entity.GetType()); list.Add(entity); Save(list); }
+        public void UpdateEntity(object entity, int id) { Put(entity, id, true); }
+        public void DeleteEntity(object entity) { Put(entity, Id(entity), false); }
+        void Put(object entity, int id, bool keep) {
+            var list = Load(entity.GetType());
+            for (int i = 0; i < list.Count; i++)
+                if (Id(list[i]) == id) { if (keep) list[i] = entity; else list.RemoveAt(i); break; }
+            Save(list);
+        }
+        static int Id(object entity) { return (int)entity.GetType().GetField("Id").GetValue(entity); }
+        static IList Load(Type type) {
+            var file = type.Name + ".json";
+            return (IList)json.Deserialize(File.Exists(file) ? File.ReadAllText(file) : "[]", typeof(List<>).MakeGenericType(type));
+        }
+        static void Save(IList list) { File.WriteAllText(list.GetType().GetGenericArguments()[0].Name + ".json", json.Serialize(list)); }
+    }
+}

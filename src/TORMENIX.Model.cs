@@ -1,0 +1,3 @@
+namespace TORMENIX.Model {
+    class User { public int Id; public string UserName, Password, EmailAddress; }
+}
