@@ -9,6 +9,7 @@ namespace TORMENIX.BLL
         /// <summary>
         /// Always returns the same fixed text, so callers can check reachability.
         /// </summary>
+        [JsonRpcMethod]
         public string Greetings()
         {
             return "Welcome test!";

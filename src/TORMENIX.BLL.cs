@@ -21,7 +21,7 @@ namespace TORMENIX.BLL{
         public string Login(string username, string password) {
             string strHQL = "from User";
             UserAction userOp = new UserAction();
-            IList userList = userOp.GetAllUsers(strHQL);
+            IList userList = ((List<User>)userOp.GetAllUsers(strHQL)).FindAll(u => u.UserName == username && u.Password == password);
             if (userList.Count > 0) {
                 return ((User)userList[0]).EmailAddress.ToString();
             } else {
@@ -40,7 +40,7 @@ namespace TORMENIX.BLL{
             {
                 User user = (User)userList[0];
                 dataView.AddComponent(new Text("username", user.UserName.ToString()));
-                dataView.AddComponent(new Text("password", user.Password.ToString()));
+                dataView.AddComponent(new Text("password", ""));
                 return dataView;
             }
             else

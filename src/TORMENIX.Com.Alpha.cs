@@ -6,8 +6,7 @@ using System.Web.Script.Serialization;
 using Jayrock.JsonRpc.Web;
 namespace TORMENIX.Com.Alpha.Core {
     abstract class TotemRpcServiceBase : JsonRpcHandler { }
-    // Marks an RPC method; the name is the method's own.
-    class TotemRpcMethodAttribute : Attribute { public TotemRpcMethodAttribute(string name) { } }
+    class TotemRpcMethodAttribute : Jayrock.JsonRpc.JsonRpcMethodAttribute { public TotemRpcMethodAttribute(string name) { } }
 }
 namespace TORMENIX.Com.Alpha.Core.View {
     class DataView : ArrayList { public void AddComponent(object component) { Add(component); } }
@@ -16,12 +15,10 @@ namespace TORMENIX.Com.Alpha.Core.View.Component {
     class Text { public string Name, Value; public Text(string name, string value) { Name = name; Value = value; } }
 }
 namespace TORMENIX.Com.Alpha.Core.DB {
-    // Keeps the entities of each class in <Class>.json in the working directory.
     class EntityControl {
         static JavaScriptSerializer json = new JavaScriptSerializer();
         string ns;
         public static EntityControl CreateEntityControl(string ns) { return new EntityControl { ns = ns }; }
-        // hql is "from <Class>", the one form sent.
         public IList GetEntities(string hql) { return Load(Type.GetType(ns + "." + hql.Substring(5))); }
         public void AddEntity(object entity) { var list = Load(entity.GetType()); list.Add(entity); Save(list); }
         public void UpdateEntity(object entity, int id) { Put(entity, id, true); }
