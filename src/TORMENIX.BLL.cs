@@ -4,20 +4,21 @@ using System.Collections.Generic;
 using TORMENIX.Model;
 using TORMENIX.Com.Alpha.Core.View;
 using TORMENIX.Com.Alpha.Core.View.Component;
-using TORMENIX.Com.Alpha.Core;
+using Jayrock.JsonRpc;
+using Jayrock.JsonRpc.Web;
 using TORMENIX.Com.Alpha.Core.DB;
 
 
 
 namespace TORMENIX.BLL{
-    class UserAction : TotemRpcServiceBase {
+    class UserAction : JsonRpcHandler {
         private EntityControl control;
 
         public UserAction() {
             control = EntityControl.CreateEntityControl("TORMENIX.Model");
         }
         
-        [TotemRpcMethod("Login")]
+        [JsonRpcMethod("Login")]
         public string Login(string username, string password) {
             string strHQL = "from User";
             UserAction userOp = new UserAction();
@@ -29,7 +30,7 @@ namespace TORMENIX.BLL{
             }
         }
         
-        [TotemRpcMethod("LoginInit")]
+        [JsonRpcMethod("LoginInit")]
         public DataView LoginInit()
         {
             DataView dataView = new DataView();

@@ -3,11 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Web.Script.Serialization;
-using Jayrock.JsonRpc.Web;
-namespace TORMENIX.Com.Alpha.Core {
-    abstract class TotemRpcServiceBase : JsonRpcHandler { }
-    class TotemRpcMethodAttribute : Jayrock.JsonRpc.JsonRpcMethodAttribute { public TotemRpcMethodAttribute(string name) { } }
-}
 namespace TORMENIX.Com.Alpha.Core.View {
     class DataView : ArrayList { public void AddComponent(object component) { Add(component); } }
 }

@@ -3,7 +3,7 @@ using System.Collections;
 using System.IO;
 using System.Web;
 using System.Web.Script.Serialization;
-namespace Jayrock.JsonRpc { public class JsonRpcMethodAttribute : System.Attribute { } }
+namespace Jayrock.JsonRpc { public class JsonRpcMethodAttribute : System.Attribute { public JsonRpcMethodAttribute(string name = null) { } } }
 namespace Jayrock.JsonRpc.Web {
     public abstract class JsonRpcHandler : IHttpHandler {
         public bool IsReusable { get { return false; } }
