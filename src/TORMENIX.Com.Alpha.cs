@@ -25,10 +25,11 @@ namespace TORMENIX.Com.Alpha.Core.DB {
             Save(list);
         }
         static int Id(object entity) { return (int)entity.GetType().GetField("Id").GetValue(entity); }
+        static string FileOf(Type type) { return type.Name + ".json"; }
         static IList Load(Type type) {
-            var file = type.Name + ".json";
+            var file = FileOf(type);
             return (IList)json.Deserialize(File.Exists(file) ? File.ReadAllText(file) : "[]", typeof(List<>).MakeGenericType(type));
         }
-        static void Save(IList list) { File.WriteAllText(list.GetType().GetGenericArguments()[0].Name + ".json", json.Serialize(list)); }
+        static void Save(IList list) { File.WriteAllText(FileOf(list.GetType().GetGenericArguments()[0]), json.Serialize(list)); }
     }
 }
